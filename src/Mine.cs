@@ -53,6 +53,13 @@ public class Mine : MonoBehaviour {
 
 	}
 
+	void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "car") {
+			Bang ();
+		}
+	}
+
 	public void Bang(){
 
 		if (!bang) {
