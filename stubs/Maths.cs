@@ -72,7 +72,7 @@ namespace UnityEngine
         static float Deg(double r)
         {
             float d = (float)(r * 180 / Math.PI);
-            return d < 0 ? d + 360 : d;
+            return d < 0 ? d + 360 : d + 0f;
         }
     }
 

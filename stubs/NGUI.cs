@@ -38,7 +38,7 @@ public abstract class UITweener : MonoBehaviour
     public float delay;
     public float duration = 1;
     float factor, startTime;
-    bool started;
+    bool begun;
     bool forward = true;
 
     public void PlayForward() => Play(true);
@@ -49,13 +49,13 @@ public abstract class UITweener : MonoBehaviour
     }
     public void ResetToBeginning()
     {
-        started = false;
+        begun = false;
         factor = forward ? 0 : 1;
         Sample(factor);
     }
     void Update()
     {
-        if (!started) { started = true; startTime = Time.time + delay; }
+        if (!begun) { begun = true; startTime = Time.time + delay; }
         if (Time.time < startTime) return;
         factor = System.Math.Clamp(factor + (forward ? 1 : -1) * Time.deltaTime / duration, 0, 1);
         Sample(factor);
