@@ -52,6 +52,8 @@ static class Scenes
     static void SceneBasics()
     {
         Obj("GameSystem").AddComponent<GameSystem>();
+        var holder = Obj("MusicHolder");
+        holder.AddComponent<DontDestroy>().Music = Obj("Music", holder);
         var manager = Obj("SceneManager").AddComponent<cd2_SceneManager>();
         manager.loadingPanel = Obj("LoadingPanel", manager.gameObject, false);
         manager.loadingBar = Obj("LoadingBar", manager.loadingPanel).AddComponent<UIProgressBar>();
@@ -90,8 +92,6 @@ static class Scenes
     static void MainMenu()
     {
         SceneBasics();
-        var holder = Obj("MusicHolder");
-        holder.AddComponent<DontDestroy>().Music = Obj("Music", holder);
         var ads = Obj("Ads");
         ads.AddComponent<AdmobControl>();
         ads.AddComponent<UnityAdsManager>();

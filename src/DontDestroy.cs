@@ -21,8 +21,8 @@ public class DontDestroy : MonoBehaviour {
 			}
 		}
 
-		// Runs on duplicates too, before their destruction takes effect.
-		MusicCheck ();
+		// Each load re-checks the kept holder's music, so it follows the setting again.
+		Instance.MusicCheck ();
 	}
 
 	void OnEnable()
