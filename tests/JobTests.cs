@@ -312,15 +312,21 @@ public class JobTests
         EnterLevel();
         Assert.Equal(300, Get<UISprite>("WheelTexture").width);
         var center = Get<Camera>("UICamera").WorldToScreenPoint(Obj("WheelCollider").transform.position);
-        for (int i = 0; i <= 60; i++)
+        void Drag(int degrees)
         {
-            double a = (90 + i * 10) * Math.PI / 180;
-            Play(FormattableString.Invariant($"touch 0 Moved {center.x + 50 * Math.Cos(a):0.0} {center.y + 50 * Math.Sin(a):0.0}"));
+            for (int i = 0; i <= Math.Abs(degrees) / 10; i++)
+            {
+                double a = (90 + Math.Sign(degrees) * i * 10) * Math.PI / 180;
+                Play(FormattableString.Invariant($"touch 0 Moved {center.x + 50 * Math.Cos(a):0.0} {center.y + 50 * Math.Sin(a):0.0}"));
+            }
         }
         var wheel = SteeringWheel_V1.instance;
-        Assert.Equal(1, Math.Abs(wheel.difAngle));
+        Drag(600);
+        Assert.Equal(-1, wheel.difAngle);
+        Drag(-800);
+        Assert.Equal(1, wheel.difAngle);
         Play("touch 0 Ended 0 0");
-        Near(335f / 360, Math.Abs(wheel.difAngle));
+        Near(335f / 360, wheel.difAngle);
         Play("wait 0.5");
         Assert.Equal(0, wheel.difAngle);
         Assert.Equal("(0, 0, 0)", Obj("WheelTexture").transform.rotation.eulerAngles.ToString());
