@@ -34,6 +34,13 @@ static class Scenes
 
     static UILabel Label(string name, GameObject parent) => Obj(name, parent).AddComponent<UILabel>();
 
+    static T Hazard<T>(string name, Vector3 position) where T : Component, new()
+    {
+        var g = Obj(name, null, true, position);
+        g.AddComponent<Collider>();
+        return g.AddComponent<T>();
+    }
+
     static T Tween<T>(GameObject g) where T : UITweener, new()
     {
         var t = g.AddComponent<T>();
@@ -177,35 +184,28 @@ static class Scenes
         finish.tag = "finish";
         finish.AddComponent<Collider>();
 
-        var barrier = Obj("Barrier", null, true, new Vector3(0, 0, 20)).AddComponent<AutoBarrier>();
-        barrier.gameObject.AddComponent<Collider>();
+        var barrier = Hazard<AutoBarrier>("Barrier", new Vector3(0, 0, 20));
         barrier.openClose = Tween<TweenRotation>(barrier.gameObject);
         barrier.startDelay = 1;
-        var gate = Obj("Gate", null, true, new Vector3(0, 0, 40)).AddComponent<auroBarrier>();
-        gate.gameObject.AddComponent<Collider>();
+        var gate = Hazard<auroBarrier>("Gate", new Vector3(0, 0, 40));
         gate.openClose = Tween<TweenRotation>(gate.gameObject);
         gate.startDelay = 2;
-        var bar = Obj("DeepBar", null, true, new Vector3(0, 0.32f, 50)).AddComponent<DeepBar>();
-        bar.gameObject.AddComponent<Collider>();
+        var bar = Hazard<DeepBar>("DeepBar", new Vector3(0, 0.32f, 50));
         bar.twPos = Tween<TweenPosition>(bar.gameObject);
         bar.delay = 1;
         bar.open = 3;
         bar.close = 3;
-        var mine = Obj("Mine", null, true, new Vector3(0, 0, 60)).AddComponent<Mine>();
-        mine.gameObject.AddComponent<Collider>();
+        var mine = Hazard<Mine>("Mine", new Vector3(0, 0, 60));
         mine.obj = Obj("MineBody", mine.gameObject, true, new Vector3(0, 0, 60));
         mine.obj.AddComponent<MeshRenderer>().material = new Material("Mine");
         mine.blink = new Material("MineBlink");
         mine.effect = Obj("Explosion", mine.gameObject, false);
         mine.startDelay = 1;
-        var lift = Obj("Lift", null, true, new Vector3(0, 0, 70)).AddComponent<asansor>();
-        lift.gameObject.AddComponent<Collider>();
+        var lift = Hazard<asansor>("Lift", new Vector3(0, 0, 70));
         lift.tw = Tween<TweenPosition>(lift.gameObject);
         lift.from = new Vector3(0, 0, 70);
         lift.to = new Vector3(0, 5, 70);
-        var ring = Obj("Ring", null, true, new Vector3(0, 5, 80));
-        ring.AddComponent<RingPlatform>();
-        ring.AddComponent<Collider>();
+        var ring = Hazard<RingPlatform>("Ring", new Vector3(0, 5, 80)).gameObject;
         var turn = Tween<TweenRotation>(ring);
         turn.to = new Vector3(0, 360, 0);
         turn.duration = 8;
