@@ -440,12 +440,12 @@ public class JobTests
     {
         EnterLevel();
         Play("wait 1.1");
-        Assert.Equal("box \"50\" at (x:5, y:5, width:48, height:48) font 40 Bold RGBA(1, 0.92, 0.02, 1) MiddleLeft", Engine.Drawn.Single());
+        Assert.Equal("box \"50\" at (x:5, y:5, width:12, height:12) font 10 Bold RGBA(1, 0.92, 0.02, 1) MiddleLeft", Engine.Drawn.Single());
         var manager = XFrameEffect.XFrameManager.instance;
         manager.fpsLocation = XFrameEffect.XFRAME_FPS_LOCATION.BottomRightCorner;
         manager.fpsColor = new Color(1, 0, 0);
         Play("wait 0.02");
-        Assert.Equal("box \"50\" at (x:907, y:487, width:48, height:48) font 40 Bold RGBA(1, 0, 0, 1) MiddleRight", Engine.Drawn.Single());
+        Assert.Equal("box \"50\" at (x:943, y:523, width:12, height:12) font 10 Bold RGBA(1, 0, 0, 1) MiddleRight", Engine.Drawn.Single());
     }
 
     [Fact]

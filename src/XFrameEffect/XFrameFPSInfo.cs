@@ -34,8 +34,8 @@ namespace XFrameEffect
             }
 
             // Font size scales to a 1080-pixel-tall reference: fpsFontSize 20 on a 720-high screen
-            // gives 30.
-            float scalePerScreen = 1080.0f / Screen.height;
+            // gives 13.
+            float scalePerScreen = Screen.height / 1080.0f;
             boxStyle.fontSize = (int)(manager.fpsFontSize * scalePerScreen);
             boxStyle.normal.textColor = manager.fpsColor;
             string fps = manager.currentFPS.ToString();
