@@ -28,19 +28,19 @@ public class GUIControlSelect : MonoBehaviour {
 		
 		switch (x) {
 		case GUIPButton.ControlType.Buttons:
-			uISprite1.color = new Color32((byte)255,(byte)255,(byte)255,(byte)100);
-			uISprite2.color = new Color32((byte)255,(byte)255,(byte)255,(byte)255);
-			uISprite3.color = new Color32((byte)255,(byte)255,(byte)255,(byte)100);
+			uISprite1.color = new Color32(255,255,255,100);
+			uISprite2.color = new Color32(255,255,255,255);
+			uISprite3.color = new Color32(255,255,255,100);
 			break;
 		case GUIPButton.ControlType.Gyro :
-			uISprite1.color = new Color32((byte)255,(byte)255,(byte)255,(byte)100);
-			uISprite2.color = new Color32((byte)255,(byte)255,(byte)255,(byte)100);
-			uISprite3.color = new Color32((byte)255,(byte)255,(byte)255,(byte)255);
+			uISprite1.color = new Color32(255,255,255,100);
+			uISprite2.color = new Color32(255,255,255,100);
+			uISprite3.color = new Color32(255,255,255,255);
 			break;
 		case GUIPButton.ControlType.SteeringWheel :
-			uISprite1.color = new Color32((byte)255,(byte)255,(byte)255,(byte)255);
-			uISprite2.color = new Color32((byte)255,(byte)255,(byte)255,(byte)100);
-			uISprite3.color = new Color32((byte)255,(byte)255,(byte)255,(byte)100);
+			uISprite1.color = new Color32(255,255,255,255);
+			uISprite2.color = new Color32(255,255,255,100);
+			uISprite3.color = new Color32(255,255,255,100);
 			break;
 			
 		}

@@ -34,16 +34,16 @@ public class LevelButton : MonoBehaviour {
 		// Five buttons per row, so row 2 and slot 3 give level 13.
 		levelIndex = (lineNo * 5) + levelNo;
 
-		levelLabel.text = (levelIndex).ToString ("000");
+		levelLabel.text = levelIndex.ToString ("000");
 		
 		// Level 1 is always open, whatever is saved.
 		if (levelIndex != 1) {
 			if (PlayerPrefs.GetInt ("Lv_" + levelIndex.ToString (), 0) == 1) {
 				lockButtons = false;
-				bodySprite.color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+				bodySprite.color = new Color32 (255, 255, 255, 255);
 			} else {
 				lockButtons = true;
-				bodySprite.color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)100);
+				bodySprite.color = new Color32 (255, 255, 255, 100);
 			}
 			
 		} else {

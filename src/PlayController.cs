@@ -12,7 +12,7 @@ public class PlayController : MonoBehaviour
     private void OnEnable()
     {
         GameSystem.OnContunieGame += GameSystem_OnContunieGame;
-        GameSystem.OnPauseGame += GameSystem_OnPauseGame; ;
+        GameSystem.OnPauseGame += GameSystem_OnPauseGame;
     }
     /// <summary>
     /// Unsubscribing keeps the static events from calling a disabled or destroyed controller.
@@ -20,7 +20,7 @@ public class PlayController : MonoBehaviour
     private void OnDisable()
     {
         GameSystem.OnContunieGame -= GameSystem_OnContunieGame;
-        GameSystem.OnPauseGame -= GameSystem_OnPauseGame; ;
+        GameSystem.OnPauseGame -= GameSystem_OnPauseGame;
     }
 
     private void GameSystem_OnPauseGame()

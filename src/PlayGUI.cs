@@ -41,7 +41,7 @@ public class PlayGUI : MonoBehaviour {
         else
         {
             skipEn = false;
-            skipButton.color = new Color32((byte)255,(byte)255,(byte)255,(byte)50);
+            skipButton.color = new Color32(255,255,255,50);
         }
 
         // Requests the interstitial early so it can load before restart or next level shows it.
@@ -56,7 +56,7 @@ public class PlayGUI : MonoBehaviour {
 		
 		// Two seconds pass before the game-over panel shows, while the pause event goes out right
 		// away.
-		Invoke("Invoke_OnGameOver",(float)2);
+		Invoke("Invoke_OnGameOver",2);
 		
 		GameSystem.Instance.Trigger_OnPause();
 	}
@@ -67,7 +67,7 @@ public class PlayGUI : MonoBehaviour {
 		buttons.SetActive(false);
 		controlGUIPanel.SetActive(false);
 		
-		Invoke("Invoke_OnFinish",(float)0.5);
+		Invoke("Invoke_OnFinish",0.5f);
 		
 		GameSystem.Instance.Trigger_OnPause();
 	}

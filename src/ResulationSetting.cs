@@ -7,8 +7,8 @@ public class ResulationSetting : MonoBehaviour
     void Start()
     {
         // Renders fullscreen at three quarters of native size, e.g. 1920x1080 becomes 1440x810.
-        float width = ((float)Screen.width) * 0.75f;
-        float height = ((float)Screen.height) * 0.75f;
+        float width = Screen.width * 0.75f;
+        float height = Screen.height * 0.75f;
         Screen.SetResolution((int)width, (int)height, true);
     }
 }

@@ -120,7 +120,7 @@ public class SteeringWheel_V1 : MonoBehaviour {
 
             // Refreshes the output each return frame so steering eases toward zero instead of
             // dropping at once.
-            difAngle = (float)tAngle / sensWheel;
+            difAngle = tAngle / sensWheel;
         }
 	}
 
@@ -137,7 +137,7 @@ public class SteeringWheel_V1 : MonoBehaviour {
             } else if (dragT.phase == TouchPhase.Moved) {
 
                     if (TouchIn (dragT) == 1) {
-					     difAngle = (float)tAngle / sensWheel;
+					     difAngle = tAngle / sensWheel;
 				         TouchID = dragT.fingerId;
                          touchOut = false;
 
@@ -164,19 +164,19 @@ public class SteeringWheel_V1 : MonoBehaviour {
 					if (dif < 50f && dif > -50f) {
 						if (dif < -0.01f) {
 							// Past 350 degrees of lock the wheel clamps to the full 360 limit.
-							if ((float)tAngle + dif < -350f) {
+							if (tAngle + dif < -350f) {
 								direksiyonTexture.transform.rotation = Quaternion.Euler(0, 0, -360);
 
 								tAngle = -360;
 							} else {
 
 								direksiyonTexture.transform.rotation = startRot * Quaternion.Euler (0, 0, -dif);
-								tAngle = (float)tAngle + dif;
+								tAngle += dif;
 
 							}
 
 						} else if (dif > 0.01f) {
-							if ((float)tAngle + dif > 350f) {
+							if (tAngle + dif > 350f) {
 								direksiyonTexture.transform.rotation = Quaternion.Euler(0, 0, 360);
 
 								tAngle = 360;

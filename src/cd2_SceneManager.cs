@@ -154,7 +154,7 @@ public class cd2_SceneManager : MonoBehaviour {
     {
         if (en)
         {
-            loadingBar.value = (sceneLoading.progress);
+            loadingBar.value = sceneLoading.progress;
             
         }
       
