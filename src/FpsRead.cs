@@ -12,9 +12,9 @@ public class FpsRead : MonoBehaviour {
 		
 		Scene scene = SceneManager.GetActiveScene();
 
-		string tsl1 = scene.name;
+		string sceneName = scene.name;
 		
-		foreach (char c in tsl1) {
+		foreach (char c in sceneName) {
 			if(c >= '0' && c <= '9')
 			{
 				res += c.ToString();

@@ -23,10 +23,10 @@ public class GUIControlSelect : MonoBehaviour {
 		ControlSelect (Control);
 	}
 	
-	public void ControlSelect(GUIPButton.ControlType x)
+	public void ControlSelect(GUIPButton.ControlType controlType)
 	{
 		
-		switch (x) {
+		switch (controlType) {
 		case GUIPButton.ControlType.Buttons:
 			uISprite1.color = new Color32(255,255,255,100);
 			uISprite2.color = new Color32(255,255,255,255);
@@ -46,11 +46,11 @@ public class GUIControlSelect : MonoBehaviour {
 		}
 
         // The choice is saved as the enum name, which Start parses back.
-        PlayerPrefs.SetString("ControlSelect", x.ToString());
+        PlayerPrefs.SetString("ControlSelect", controlType.ToString());
         // Outside gameplay there is no InputAPI to update, so only the saved choice changes.
         if (isGamePlay)
         {
-            InputAPI.Instance.ControlType = x;
+            InputAPI.Instance.ControlType = controlType;
         }
 	}
 

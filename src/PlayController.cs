@@ -7,7 +7,7 @@ using UnityEngine;
 public class PlayController : MonoBehaviour
 {
     GameObject CollisionGameObject;
-    bool collisionEnable;
+    bool collided;
     bool isPause;
     private void OnEnable()
     {
@@ -39,13 +39,13 @@ public class PlayController : MonoBehaviour
         if (collision.gameObject.tag == "Collision")
         {
             CollisionGameObject = collision.gameObject;
-            // collisionEnable latches after the first hit, so blink and game over fire only once
+            // collided latches after the first hit, so blink and game over fire only once
             // per run.
-            if (!collisionEnable)
+            if (!collided)
             {
                 OnBlink.Instance.Blink(CollisionGameObject);
                 PlayGUI.Instance.OnGameOver();
-                collisionEnable = true;
+                collided = true;
             }
 
         }

@@ -30,11 +30,11 @@ public class PlayGUI : MonoBehaviour {
     {
 
         // Skips left; a first run starts with 40.
-        int SKP = PlayerPrefs.GetInt("SKP", 40);
+        int skipCount = PlayerPrefs.GetInt("SKP", 40);
 
-        skipCountLB.text = SKP.ToString();
+        skipCountLB.text = skipCount.ToString();
         
-        if (SKP != 0)
+        if (skipCount != 0)
         {
             skipEn = true;
         }
@@ -103,10 +103,10 @@ public class PlayGUI : MonoBehaviour {
         // Nothing happens at zero skips; the count is read again so skips used earlier in the
         // scene are counted.
         if(skipEn){
-        int SKP = PlayerPrefs.GetInt("SKP", 40);
+        int skipCount = PlayerPrefs.GetInt("SKP", 40);
 
-            SKP--;
-        PlayerPrefs.SetInt("SKP", SKP);
+            skipCount--;
+        PlayerPrefs.SetInt("SKP", skipCount);
 
             // The level is unlocked and loaded right after the ad call, without waiting for the ad
             // to finish.

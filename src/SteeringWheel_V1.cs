@@ -149,13 +149,13 @@ public class SteeringWheel_V1 : MonoBehaviour {
 					// its euler z is read back as the finger's angle around the wheel centre.
 					direksiyon.transform.rotation = new Quaternion (direksiyon.transform.position.x - pos.x, direksiyon.transform.position.y - pos.y, 0, 0);
 
-					float was = direksiyon.transform.rotation.eulerAngles.z;
+					float fingerAngle = direksiyon.transform.rotation.eulerAngles.z;
 
 					// Only the change since the last Moved event is applied; firstAng keeps the
 					// previous angle as the reference.
-					float dif = (was - firstAng) * sensitive;
+					float dif = (fingerAngle - firstAng) * sensitive;
 
-					firstAng = was;
+					firstAng = fingerAngle;
 
 					Quaternion startRot = direksiyonTexture.transform.rotation;
 

@@ -15,7 +15,7 @@ public class cd2_SceneManager : MonoBehaviour {
 	/// <summary>
 	/// Set once a load has started, so Update only reads sceneLoading when it exists.
 	/// </summary>
-	bool en;
+	bool isLoading;
 
 	string AchievementsID = "ACHIEVEMENT_ID_PLACEHOLDER";
 
@@ -24,7 +24,7 @@ public class cd2_SceneManager : MonoBehaviour {
 	void Awake ()
 	{
 		Instance = this;
-		en = false;
+		isLoading = false;
 		// Keeps the screen awake while playing.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
@@ -34,28 +34,28 @@ public class cd2_SceneManager : MonoBehaviour {
 	{
 		loadingPanel.SetActive (true);
         sceneLoading = SceneManager.LoadSceneAsync(GetNextLevelName());
-		en = true;	
+		isLoading = true;	
 	}
 
 	public void Restart ()
 	{
 		loadingPanel.SetActive (true);
 		sceneLoading =SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().name);
-		en = true;
+		isLoading = true;
 	}
 
 	public void MainMenu ()
 	{
 		loadingPanel.SetActive(true);
 		sceneLoading = SceneManager.LoadSceneAsync("MainMenu");
-		en = true;		
+		isLoading = true;		
 	}
 
 	public void QuickStart()
 	{
 		loadingPanel.SetActive(true);
         sceneLoading = SceneManager.LoadSceneAsync(PlayerPrefs.GetString ("QuickLevel", "Lv_1"));
-		en = true;
+		isLoading = true;
 	}
 	
 	public void OpenScene(int Level)
@@ -65,7 +65,7 @@ public class cd2_SceneManager : MonoBehaviour {
 
 		SetLevelAchievement (Level);
 
-		en = true;
+		isLoading = true;
 	}
 	
 	public void SetQuickLevel()
@@ -84,9 +84,9 @@ public class cd2_SceneManager : MonoBehaviour {
 
         Scene scene = SceneManager.GetActiveScene();
 
-        string tsl1 = scene.name;
+        string sceneName = scene.name;
 		
-		foreach (char c in tsl1) {
+		foreach (char c in sceneName) {
 			if(c >= '0' && c <= '9')
 			{
 				res += c.ToString();
@@ -98,10 +98,10 @@ public class cd2_SceneManager : MonoBehaviour {
 		return "Lv_" + (levelNo + 1).ToString ();
 	}
 
-    public void SetMaxLevel(double _profress)
+    public void SetMaxLevel(double progress)
     {
         // Converts achievement percent to a level out of 200, e.g. 25.0 gives level 50.
-        int levelNo = (int)((_profress / 100) * 200);
+        int levelNo = (int)((progress / 100) * 200);
 
         if (PlayerPrefs.GetInt("MaxLevel",1) < levelNo)
         {
@@ -125,9 +125,9 @@ public class cd2_SceneManager : MonoBehaviour {
 		
 		Scene scene = SceneManager.GetActiveScene();
 		
-		string tsl1 = scene.name;
+		string sceneName = scene.name;
 		
-		foreach (char c in tsl1) {
+		foreach (char c in sceneName) {
 			if(c >= '0' && c <= '9')
 			{
 				res += c.ToString();
@@ -152,7 +152,7 @@ public class cd2_SceneManager : MonoBehaviour {
 
     void Update()
     {
-        if (en)
+        if (isLoading)
         {
             loadingBar.value = sceneLoading.progress;
             
